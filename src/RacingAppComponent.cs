@@ -4,6 +4,7 @@ using Android.Net;
 using Android.OS;
 using Com.Adjust.Sdk;
 using Android.Provider;
+using Firebase.Analytics;
 
 namespace Belvera
 {
@@ -52,6 +53,7 @@ namespace Belvera
             // Session callback parameters are added after Adjust.OnCreate, so they attach to
             // sessions tracked from then on.
             Adjust.OnCreate(config);
+            constants.fbid = (await FirebaseAnalytics.GetInstance(this).GetAppInstanceId()).ToString();
             Adjust.AddSessionCallbackParameter("Firebase_App_InstanceId", constants.fbid);
             // Tags each session with the device's Android ID, read through the secure settings
             // provider.

@@ -7,7 +7,7 @@ using Android.Runtime;
 
 namespace Java.Lang { public class Object { } }
 
-namespace Android.Runtime { public enum JniHandleOwnership { DoNotTransfer, TransferLocalRef } }
+namespace Android.Runtime { public enum JniHandleOwnership { DoNotTransfer } }
 
 namespace Android.OS { public class Bundle { } }
 
@@ -38,39 +38,33 @@ namespace Android.Content
 
         public ContentResolver ContentResolver { get; } = new();
 
-        public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
+        public ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => files.TryGetValue(name, out var file) ? file : files[name] = new();
+    }
+
+    class Preferences : ISharedPreferences
+    {
+        readonly Dictionary<string, string> values = new();
+
+        public string GetString(string key, string defValue) => values.GetValueOrDefault(key, defValue);
+
+        public ISharedPreferencesEditor Edit() => new Editor(values);
+    }
+
+    // Puts and removes wait in the editor until Commit; a null value removes the key.
+    class Editor(Dictionary<string, string> values) : ISharedPreferencesEditor
+    {
+        readonly Dictionary<string, string> changes = new();
+
+        public ISharedPreferencesEditor PutString(string key, string value) { changes[key] = value; return this; }
+
+        public ISharedPreferencesEditor Remove(string key) => PutString(key, null);
+
+        public bool Commit()
         {
-            return files.TryGetValue(name, out var file) ? file : files[name] = new Preferences();
-        }
-
-        class Preferences : ISharedPreferences
-        {
-            readonly Dictionary<string, string> values = new();
-
-            public string GetString(string key, string defValue)
-            {
-                return values.TryGetValue(key, out var value) ? value : defValue;
-            }
-
-            public ISharedPreferencesEditor Edit() => new Editor(this);
-
-            // Puts and removes wait in the editor until Commit; a null value removes the key.
-            class Editor(Preferences file) : ISharedPreferencesEditor
-            {
-                readonly Dictionary<string, string> changes = new();
-
-                public ISharedPreferencesEditor PutString(string key, string value) { changes[key] = value; return this; }
-
-                public ISharedPreferencesEditor Remove(string key) => PutString(key, null);
-
-                public bool Commit()
-                {
-                    foreach (var (key, value) in changes)
-                        if (value == null) file.values.Remove(key); else file.values[key] = value;
-                    changes.Clear();
-                    return true;
-                }
-            }
+            foreach (var (key, value) in changes)
+                if (value == null) values.Remove(key); else values[key] = value;
+            changes.Clear();
+            return true;
         }
     }
 }
@@ -93,7 +87,6 @@ namespace Android.Provider
 
 namespace Android.App
 {
-    [AttributeUsage(AttributeTargets.Class)]
     public sealed class ApplicationAttribute : Attribute
     {
         public bool AllowBackup { get; set; }

@@ -25,6 +25,8 @@ public class AppTests
             (config.AppToken, config.Environment, config.LogLevel, config.SendInBackground));
         Assert.Equal(Enumerable.Repeat<object>(app, 6), config.Listeners);
         Assert.Equal(Settings.Secure.GetString(app.ContentResolver, Settings.Secure.AndroidId), Adjust.SessionCallbackParameters["App_To_Adjust_DeviceId"]);
+        Assert.NotEmpty(constants.fbid);
+        Assert.Equal(constants.fbid, Adjust.SessionCallbackParameters["Firebase_App_InstanceId"]);
     }
 
     [Fact]
