@@ -50,7 +50,6 @@ namespace Android.Content
         public ISharedPreferencesEditor Edit() => new Editor(values);
     }
 
-    // Puts and removes wait in the editor until Commit; a null value removes the key.
     class Editor(Dictionary<string, string> values) : ISharedPreferencesEditor
     {
         readonly Dictionary<string, string> changes = new();
@@ -77,7 +76,6 @@ namespace Android.Provider
         {
             public const string AndroidId = "android_id";
 
-            // The device's one Android ID, 16 hex digits, made once.
             static readonly string androidId = Random.Shared.NextInt64().ToString("x16");
 
             public static string GetString(ContentResolver resolver, string name) => name == AndroidId ? androidId : null;
@@ -106,7 +104,6 @@ namespace Android.App
 
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => callbacks.Add(callback);
 
-        // What the host does when an activity of this app resumes or pauses.
         public void DispatchActivityResumed(Activity activity) => callbacks.ForEach(c => c.OnActivityResumed(activity));
 
         public void DispatchActivityPaused(Activity activity) => callbacks.ForEach(c => c.OnActivityPaused(activity));
