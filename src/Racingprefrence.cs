@@ -14,14 +14,14 @@ namespace Belvera
         {
             ISharedPreferences sharedPreferences = Application.Context.GetSharedPreferences("MyApp", FileCreationMode.Private);
             // A missing key comes back as null and is turned into an empty string for callers.
-            string defaultValue = sharedPreferences.GetString(key, null);
-            if (defaultValue == null)
+            string value = sharedPreferences.GetString(key, null);
+            if (value == null)
             {
                 return "";
             }
             else
             {
-                return defaultValue;
+                return value;
             }
         }
         public static void SaveRacingLink(string key, string val)
