@@ -53,7 +53,7 @@ namespace Belvera
             // Session callback parameters are added after Adjust.OnCreate, so they attach to
             // sessions tracked from then on.
             Adjust.OnCreate(config);
-            constants.fbid = (await FirebaseAnalytics.GetInstance(this).GetAppInstanceId()).ToString();
+            constants.fbid = await FirebaseAnalytics.GetInstance(this).GetAppInstanceId();
             Adjust.AddSessionCallbackParameter("Firebase_App_InstanceId", constants.fbid);
             // Tags each session with the device's Android ID, read through the secure settings
             // provider.
